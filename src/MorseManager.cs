@@ -184,8 +184,9 @@ public class MorseManager : MonoBehaviour
     /// </summary>
     public void InputToMorse()
     {
-        //Reset the string.
+        //Reset the string and the position, so the new message flashes from its start.
         morsestring = string.Empty;
+        currentMorsePos = 0;
 
 
         //Travels trough all the letters in morsetext array.

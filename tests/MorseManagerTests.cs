@@ -95,4 +95,18 @@ public class MorseManagerTests
         Assert.True(manager.canvas.activeSelf);
         Assert.Equal(new Color(0.15f, 0.15f, 0.15f), Camera.main.backgroundColor);
     }
+
+    [Fact]
+    public void ShorterMessageAfterALongerOneFlashesFromItsStart()
+    {
+        Convert("hello world");
+        manager.CanvasToggle();
+        Play(10);
+        Click();
+
+        Convert("e");
+        manager.CanvasToggle();
+
+        Assert.Equal("DWDDDDDDD" + "DWDDDDDDD", Play(18));
+    }
 }
