@@ -10,10 +10,12 @@ public class MorseManager : MonoBehaviour
     private int currentMorsePos;
     [SerializeField]
     private float speed = 1;
-    private char[] morsetext;
+    // Empty until InputText runs, so converting before any text is entered gives an empty message.
+    private char[] morsetext = { };
     [SerializeField]
     private string morsestring;
-    private char[] morsechar;
+    // One dark step until a message is converted, so hiding the panel before that stays dark.
+    private char[] morsechar = { '0' };
     public GameObject canvas;
     private bool canvasActive = true;
 
@@ -180,7 +182,7 @@ public class MorseManager : MonoBehaviour
     }
 
     /// <summary>
-    /// This reads morsetext, so InputText has to run first.
+    /// This reads morsetext, which InputText fills; before that it converts an empty message.
     /// </summary>
     public void InputToMorse()
     {

@@ -49,9 +49,10 @@ public class MorseManagerTests
         var log = new StringWriter { NewLine = "\n" };
         System.Console.SetOut(log);
 
+        manager.InputToMorse();
         Convert("Hi E#");
 
-        Assert.Equal("hi e#\n" + "010101010" + "0" + "01010" + "0" + "00" + "0" + "010" + "0" + "00000" + "\n", log.ToString());
+        Assert.Equal("00000\n" + "hi e#\n" + "010101010" + "0" + "01010" + "0" + "00" + "0" + "010" + "0" + "00000" + "\n", log.ToString());
     }
 
     [Fact]
@@ -80,6 +81,11 @@ public class MorseManagerTests
     [Fact]
     public void FramesChangeNothingWhileShownAndClickShowsPanelOnDark()
     {
+        manager.CanvasToggle();
+        Assert.Equal("DD", Play(2));
+        Click();
+        Assert.True(manager.canvas.activeSelf);
+
         Convert("t");
         Camera.main.backgroundColor = Color.white;
         Click();
